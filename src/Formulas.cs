@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using DG.Tweening;
-using UnityEngine.Purchasing;
 
 public class Formulas
 {

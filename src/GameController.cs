@@ -59,6 +59,25 @@ public class GameController : MonoBehaviour
         Init_Formulas();
     }
 
+    void OnEnable()
+    {
+        EventManager.onTutorialClose += OnTutorialClose;
+    }
+
+    void OnDisable()
+    {
+        EventManager.onTutorialClose -= OnTutorialClose;
+    }
+
+    /// <summary>
+    /// The current tutorial step is done: steps 1 to 4 go to the next one, step 5 to 100.
+    /// </summary>
+    void OnTutorialClose()
+    {
+        GameStatic.m_Tutorial = GameStatic.m_Tutorial == 5 ? 100 : GameStatic.m_Tutorial + 1;
+        SetUITutorial();
+    }
+
     void Start()
     {
         SetUITutorial();

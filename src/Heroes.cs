@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using Spine;
-using Vectrosity;
-using I2.Loc;
-using UnityEngine.SocialPlatforms.GameCenter;
+using Spine.Unity;
 using System.Collections.Generic;
 
 /// <summary>

@@ -48,6 +48,7 @@ public class NotificationController : MonoBehaviour
             default:
                 break;
         }
+        LastNotificationId = LocalNotification.SendNotification(TimeSpan.FromDays(1), str);
     }
 
     void Update()

@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using Heyzap;
 using UnityEngine;
-using UnityEngine.UI;
-using Facebook.Unity;
+using Spine.Unity;
 using UnityEngine.SocialPlatforms;
 
 public class UIController : MonoBehaviour {

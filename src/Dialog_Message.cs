@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum DialogType
+{
+	VideoAds
+}
+
+public class Dialog_Message : MonoBehaviour
+{
+	public DialogType mType;
+}

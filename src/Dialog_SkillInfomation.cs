@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Dialog_SkillInfomation : MonoBehaviour
+{
+	public int skillIndex;
+}

@@ -1,0 +1,6 @@
+public enum GameState
+{
+	Game
+}
+
+public delegate void OnStateChangeHandler();

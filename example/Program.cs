@@ -48,7 +48,7 @@ public static class Program
 				Host.Wait(Number(word, 1, FrameTime), FrameTime);
 				return true;
 			case "tap":
-				Host.Tap(Number(word, 1, 0), Number(word, 2, 0));
+				Host.Tap(Number(word, 1, 0), Number(word, 2, 300));
 				break;
 			case "escape":
 				Host.Press(KeyCode.Escape);

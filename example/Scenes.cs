@@ -195,7 +195,7 @@ public static class Scenes
 		Button("Btn_Achievement", null, gc, "OnClickViewAchievement");
 		Button("Btn_Vip", null, gc, "OnClickViewVip");
 		Button("Btn_VideoAds", null, gc, "OnViewVideoAds");
-		ui.UI_Btn_Boss = Button("UI_Btn_Boss", null, gc, "OnClickSwitchModeGame");
+		ui.UI_Btn_Boss = Button("UI_Btn_Boss", null, gc, "OnClickSwitchModeGame", -1, false);
 		ui.UI_Progress_Time = Make("UI_Progress_Time", null, 0, 0, false);
 		ui.UI_Progress_Time.AddComponent<tk2dClippedSprite>();
 		Text<TextMeshPro>("UI_Txt_TimeBoss", ui.UI_Progress_Time);
@@ -227,13 +227,14 @@ public static class Scenes
 		ui.Dialog_Quit = Make("Dialog_Quit", null, 0, 0, false);
 		ui.Dialog_Vip = Make("Dialog_Vip", null, 0, 0, false);
 
-		// Bottom bar: the three tab buttons, shown by the tutorial.
+		// Bottom bar: the three tab buttons, and the bottom buttons that the tutorial shows.
 		GameObject bar = Make("UI_BottomBar", null, 0, -560);
 		bar.AddComponent<Collider>().size = new Vector3(720, 160, 0);
-		scrGame.UI_Buttom_1 = Button("UI_Buttom_1", bar, gc, "OnClickSwitchTabs", 1, false);
-		scrGame.UI_Buttom_2 = Button("UI_Buttom_2", bar, gc, "OnClickSwitchTabs", 2, false);
-		scrGame.UI_Buttom_3 = Button("UI_Buttom_3", bar, gc, "OnClickSwitchTabs", 3, false);
-		ui.UI_Btn_Tab = new[] { scrGame.UI_Buttom_1.GetComponent<tk2dSprite>(), scrGame.UI_Buttom_2.GetComponent<tk2dSprite>(), scrGame.UI_Buttom_3.GetComponent<tk2dSprite>() };
+		ui.UI_Btn_Tab = new tk2dSprite[3];
+		for (int i = 0; i < 3; i++) ui.UI_Btn_Tab[i] = Button("UI_Btn_Tab_" + (i + 1), bar, gc, "OnClickSwitchTabs", i + 1).GetComponent<tk2dSprite>();
+		scrGame.UI_Buttom_1 = Make("UI_Buttom_1", bar, 0, 0, false);
+		scrGame.UI_Buttom_2 = Make("UI_Buttom_2", bar, 0, 0, false);
+		scrGame.UI_Buttom_3 = Make("UI_Buttom_3", bar, 0, 0, false);
 
 		// Tabs: 0 is the main panel, 1 the hero panel, 2 the Palladium panel, 3 the shop.
 		ui.UI_Tabs = new[] { Make("Tab_0"), Panel("Tab_1"), Panel("Tab_2"), Panel("Tab_3") };

@@ -251,6 +251,11 @@ namespace UnityEngine
 		/// <summary>Empties the scene, time, input and pending calls.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in scene)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			scene.Clear(); toDestroy.Clear(); timers.Clear(); nextFrame.Clear();
 			DG.Tweening.DOTween.active.Clear();
 			Time.time = 0; Time.deltaTime = 0;

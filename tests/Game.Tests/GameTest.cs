@@ -75,6 +75,17 @@ public abstract class GameTest : IDisposable
 		Host.Frame(0.05f);
 	}
 
+	/// <summary>What the game prints while the action runs.</summary>
+	protected static string Printed(Action action)
+	{
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try { action(); }
+		finally { Console.SetOut(console); }
+		return output.ToString();
+	}
+
 	protected static void Send(string name, string method, object value = null)
 	{
 		Find(name).SendMessage(method, value);

@@ -297,21 +297,16 @@ public class JobTests : GameTest
 	{
 		GameStatic.Level = 2;
 		StartPlayed();
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		try
+		string counting = Printed(() =>
 		{
 			Send("GameController", "AdWarning");
 			Host.Wait(0.5f);
 			Assert.Equal(40, Find("UI_Ads").transform.localPosition.x);
 			Host.Wait(2.5f);
 			Assert.InRange(Get<EnergyBar>("UI_Ads").valueCurrent, 45, 55);
-			Assert.DoesNotContain("ad was shown", output.ToString());
-			Host.Wait(3);
-		}
-		finally { Console.SetOut(console); }
-		Assert.Contains("an interstitial ad was shown", output.ToString());
+		});
+		Assert.DoesNotContain("ad was shown", counting);
+		Assert.Contains("an interstitial ad was shown", Printed(() => Host.Wait(3)));
 		Assert.Equal(150, Find("UI_Ads").transform.localPosition.x);
 	}
 

@@ -254,18 +254,13 @@ public class PlayRules : GameTest
 		Host.Wait(1);
 		Assert.Equal(150, Find("UI_Ads").transform.localPosition.x);
 		GameStatic.m_RemoveAds = 0;
-		StringWriter output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		try
+		Assert.DoesNotContain("ad was shown", Printed(() =>
 		{
 			Send("GameController", "AdWarning");
 			Host.Wait(2);
 			Host.Pause(true);
 			Host.Wait(6);
-		}
-		finally { Console.SetOut(console); }
-		Assert.DoesNotContain("ad was shown", output.ToString());
+		}));
 		Assert.Equal(150, Find("UI_Ads").transform.localPosition.x);
 	}
 

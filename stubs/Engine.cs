@@ -118,11 +118,6 @@ namespace UnityEngine
 		{
 			return Host.scene.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 		}
-
-		public static GameObject Find(string name)
-		{
-			return Host.scene.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-		}
 	}
 
 	public class Component : Object

@@ -189,6 +189,12 @@ public class JobTests : GameTest
 		Assert.Equal("LV.13", Text("Txt_LevelPlayer"));
 		Host.Wait(2.1f);
 		Assert.False(Find("Btn_Upgrade10").activeSelf);
+		Assert.Equal("Tap DMG: 24", Text("Txt_Main_Dmg"));
+		Assert.False(Find("TabGrid_2").activeSelf);
+		Click("TabGrid_1");
+		Assert.True(Find("Page_1").activeSelf);
+		Assert.False(Find("Page_0").activeSelf);
+		Assert.Equal("Hero DPS: 0", Text("Txt_Main_Dmg"));
 	}
 
 	[Fact]

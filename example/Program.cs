@@ -35,7 +35,7 @@ public static class Program
 
 	static float Number(string[] word, int i, float otherwise)
 	{
-		return word.Length > i ? float.Parse(word[i], CultureInfo.InvariantCulture) : otherwise;
+		return word.Length > i && float.TryParse(word[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float value) ? value : otherwise;
 	}
 
 	/// <summary>Runs one command and its frame; false after quit.</summary>

@@ -89,6 +89,7 @@ public class SpawnController : MonoBehaviour
 		}
 
 		scrUIController.DismissInvoke();
+		scrUIController.UI_Btn_Boss.SetActive(false);
 		GameStatic.Level++;
 		GameStatic.MiniLevel = 1;
 		GameStatic.SetAchievmentProcess(2, 1);

@@ -370,6 +370,7 @@ public class UIController : MonoBehaviour {
 		UI_Progress_Time.GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (0, 0, 1, 1);
 		UI_Progress_Time.SetActive (true);
 		UI_Btn_Boss.SetActive (true);
+		CancelInvoke ("CoolDownBossTime");
 		Invoke ("CoolDownBossTime", 0);
 	}
 

@@ -130,6 +130,7 @@ public class JobTests : GameTest
 	public void J07_BossModeAndTimer()
 	{
 		GameStatic.MiniLevel = 10;
+		GameStatic.PlayerLevel = 100;
 		StartGame();
 		Assert.True(Nobita.ScriptEnemies.isBoss);
 		Host.Wait(10);
@@ -147,6 +148,12 @@ public class JobTests : GameTest
 		Assert.Equal(9, GameStatic.MiniLevel);
 		Assert.True(UI.isEndless);
 		Assert.False(Nobita.ScriptEnemies.isBoss);
+		Click("UI_Btn_Boss");
+		Host.Wait(10);
+		Assert.InRange(UI.TimeBoss, 19.8f, 20.1f);
+		Tap();
+		Assert.Equal(1, GameStatic.Level);
+		Assert.False(Find("UI_Btn_Boss").activeSelf);
 	}
 
 	[Fact]

@@ -10,6 +10,13 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
+	/// <summary>What each skill does and how much a level adds, for its row and its info page.</summary>
+	static readonly string[] SkillDescriptions = {
+		"Deals tap damage x {1}", "Clone attacks {1} times/sec", "+{1}% critical chance",
+		"+{1}% hero attack speed", "+{1}% tap damage", "{1}% monster gold per tap"
+	};
+	static readonly int[] SkillSteps = { 70, 3, 3, 50, 30, 5 };
+
 	public static void Register()
 	{
 		Host.RegisterScene("Loading", BuildLoading);
@@ -213,13 +220,21 @@ public static class Scenes
 		ui.Dialog_Achievement = Make("Dialog_Achievement", null, 0, 0, false);
 		ui.Dialog_NobitaInfomation = Make("Dialog_NobitaInfomation", null, 0, 0, false);
 		ui.Dialog_SkillInfomation = Make("Dialog_SkillInfomation", null, 0, 0, false);
-		ui.Dialog_SkillInfomation.AddComponent<Dialog_SkillInfomation>();
-		UIBaseNobitaInfomation info = ui.Dialog_SkillInfomation.AddComponent<UIBaseNobitaInfomation>();
-		info.UI_TxtTitle = Text<TextMeshPro>("Txt_SkillTitle", ui.Dialog_SkillInfomation);
-		info.UI_TxtDesc = Text<TextMeshPro>("Txt_SkillDesc", ui.Dialog_SkillInfomation);
-		info.strTitle = "Skill Lv.{1}";
-		info.strDesc = "Tap damage x {1}";
-		info.nextProperty = 70;
+		Dialog_SkillInfomation skillInfo = ui.Dialog_SkillInfomation.AddComponent<Dialog_SkillInfomation>();
+		TextMeshPro skillTitle = Text<TextMeshPro>("Txt_SkillTitle", ui.Dialog_SkillInfomation);
+		TextMeshPro skillDesc = Text<TextMeshPro>("Txt_SkillDesc", ui.Dialog_SkillInfomation);
+		skillInfo.Pages = new GameObject[6];
+		for (int i = 0; i < 6; i++)
+		{
+			skillInfo.Pages[i] = Make("SkillInfo_" + (i + 1), ui.Dialog_SkillInfomation, 0, 0, false);
+			UIBaseNobitaInfomation info = skillInfo.Pages[i].AddComponent<UIBaseNobitaInfomation>();
+			info.Index = i;
+			info.UI_TxtTitle = skillTitle;
+			info.UI_TxtDesc = skillDesc;
+			info.strTitle = "Skill Lv.{1}";
+			info.strDesc = SkillDescriptions[i];
+			info.nextProperty = SkillSteps[i];
+		}
 		ui.Dialog_HeroesInfomation = Make("Dialog_HeroesInfomation", null, 0, 0, false);
 		ui.Dialog_HeroesInfomation.AddComponent<Dialog_HeroesInfomation>();
 		ui.Dialog_Message = Make("Dialog_Message", null, 0, 0, false);
@@ -300,12 +315,7 @@ public static class Scenes
 			Button("Btn_HeroInfo_" + (7 * i), tab1.TabsContent[i + 1], gc, "OnClickViewHeroesInfomation", 7 * i);
 		}
 
-		string[] descriptions = {
-			"Deals tap damage x {1}", "Clone attacks {1} times/sec", "+{1}% critical chance",
-			"+{1}% hero attack speed", "+{1}% tap damage", "{1}% monster gold per tap"
-		};
 		int[] levelRequire = { 10, 25, 50, 100, 200, 400 };
-		int[] nextProperty = { 70, 3, 3, 50, 30, 5 };
 		for (int i = 0; i < 6; i++)
 		{
 			GameObject row = Make("Skill_" + (i + 1), page0, 0, -60 * i);
@@ -317,10 +327,10 @@ public static class Scenes
 			skill.Txt_Cost = Text<TextMeshPro>("Txt_Skill_" + (i + 1) + "_Cost", row);
 			skill.Txt_Next = Text<TextMeshPro>("Txt_Skill_" + (i + 1) + "_Next", row);
 			skill.Txt_Des = Text<TextMeshPro>("Txt_Skill_" + (i + 1) + "_Des", row);
-			skill.strDes = descriptions[i];
-			skill.strNext = "+" + nextProperty[i];
+			skill.strDes = SkillDescriptions[i];
+			skill.strNext = "+" + SkillSteps[i];
 			skill.levelRequire = levelRequire[i];
-			skill.nextProperty = nextProperty[i];
+			skill.nextProperty = SkillSteps[i];
 			Button("Btn_Info_" + (i + 1), row, gc, "OnClickViewInformation", i + 1);
 		}
 	}

@@ -226,6 +226,7 @@ public class JobTests : GameTest
 	{
 		GameStatic.PlayerLevel = 10;
 		GameStatic.Gold = 3000;
+		GameStatic.PlayerSkinProperty[2] = new Vector4(1, 5, 17, 0);
 		StartPlayed();
 		Click("UI_Btn_Tab_1");
 		Assert.Equal("Unlock Skill", Text("Txt_Skill_1_Next"));
@@ -237,10 +238,12 @@ public class JobTests : GameTest
 		Assert.Equal("Lv Up\n+70", Text("Txt_Skill_1_Next"));
 		Assert.Equal("Deals tap damage x 210", Text("Txt_Skill_1_Des"));
 		Assert.False(Find("Skill_1_Mask").activeSelf);
+		Click("Btn_Info_3");
+		Assert.Equal("Skill Lv.5", Text("Txt_SkillTitle"));
+		Assert.Equal("+32% critical chance", Text("Txt_SkillDesc"));
 		Click("Btn_Info_1");
-		Assert.Equal(1, Get<Dialog_SkillInfomation>("Dialog_SkillInfomation").skillIndex);
 		Assert.Equal("Skill Lv.1", Text("Txt_SkillTitle"));
-		Assert.Equal("Tap damage x 210", Text("Txt_SkillDesc"));
+		Assert.Equal("Deals tap damage x 210", Text("Txt_SkillDesc"));
 	}
 
 	[Fact]

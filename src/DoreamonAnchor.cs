@@ -32,9 +32,10 @@ public class DoreamonAnchor : MonoBehaviour {
 
         Vector3 offsetPos = Vector3.zero;
 
-        min_x = bounds.min.x;
-        max_x = bounds.max.x;
-        // Bounds x from -2 to 4 give min -2, max 4, center 1.
+        // Horizontal extents are half the width around zero too, as bounds.center is added below.
+        // Width 6 gives -3 and 3, so center is always 0.
+        min_x = -bounds.size.x * 0.5f;
+        max_x = bounds.size.x * 0.5f;
         center = (min_x + max_x) * 0.5f;
 
         // Vertical extents are half the height around zero, so middle is always 0. Height 6 gives
@@ -48,7 +49,7 @@ public class DoreamonAnchor : MonoBehaviour {
             case DoreamonAnchorPoint.Top_Left:
                      offsetPos = new Vector3(min_x, max_y, 0);
                     // Sprite position plus bounds center plus offset. Sprite at 0 with x bounds
-                    // -2..4 and height 6 centred on 0 gives (-1, 3).
+                    // -2..4 and height 6 centred on 0 gives (-2, 3).
                     transform.position = m_Sprite.transform.position 
                                         + bounds.center 
                                         + offsetPos;
@@ -65,19 +66,17 @@ public class DoreamonAnchor : MonoBehaviour {
                                         + bounds.center
                                         + offsetPos;
                 break;
-            // Left, Center and Right use the offset alone as the world position, without the
-            // sprite position or the bounds center.
             case DoreamonAnchorPoint.Left:
                     offsetPos = new Vector3(min_x, 0, 0);
-                    transform.position = offsetPos;
+                    transform.position = m_Sprite.transform.position + bounds.center + offsetPos;
                 break;
             case DoreamonAnchorPoint.Center:
                     offsetPos = new Vector3(0, middle, 0);
-                    transform.position = offsetPos;
+                    transform.position = m_Sprite.transform.position + bounds.center + offsetPos;
                 break;
             case DoreamonAnchorPoint.Right:
                     offsetPos = new Vector3(max_x, 0, 0);
-                    transform.position = offsetPos;
+                    transform.position = m_Sprite.transform.position + bounds.center + offsetPos;
                 break;
             case DoreamonAnchorPoint.Bottom_Left:
                     offsetPos = new Vector3(min_x, min_y, 0);

@@ -15,9 +15,8 @@ public class HpScript : MonoBehaviour
 		GetComponent<tk2dTextMesh> ().text = Utility.FormatNumber (fDamage);
 		GetComponent<tk2dTextMesh> ().Commit ();
         transform.DOMoveY(transform.position.y + 200, 1f).SetEase(Ease.Linear).OnComplete(() => CompleteCallback());
-		// Fade starts at 0.6 s and ends at 1.1 s, after the 1 s move has already destroyed the
-		// object.
-		GetComponent<tk2dTextMesh>().DOFade(0, 0.5f).SetEase(Ease.Linear).SetDelay(0.6f);
+		// Fade starts at 0.5 s and ends at 1 s, as the move ends and destroys the object.
+		GetComponent<tk2dTextMesh>().DOFade(0, 0.5f).SetEase(Ease.Linear).SetDelay(0.5f);
     }
 
 	void CompleteCallback()

@@ -129,7 +129,11 @@ public class Nobita : MonoBehaviour
 
 	public void AutoTap(float time)
 	{
-        StartCoroutine(IEAutoTap(time));
+        // A call while auto-tap runs restarts its countdown rather than starting a second loop.
+        if (isAuto)
+            m_AutoTime = time;
+        else
+            StartCoroutine(IEAutoTap(time));
 	}
     IEnumerator IEAutoTap(float time)
     {

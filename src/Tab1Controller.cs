@@ -133,10 +133,10 @@ public class Tab1Controller : MonoBehaviour
                 this.gameObject.SetActive(false);
                 scrGameController.UI_Buttom_1.SetActive(false);
             }
-            // cdTimeClick starts at 1 and Update counts it down. A click while it is still running
-            // shows the ten-level button. A click after it ran out only restarts it, so two quick
-            // taps are needed.
-            if (cdTimeClick > 0)
+            // cdTimeClick starts at 1 and Update counts it down. A click while it is still running,
+            // or while the ten-level button is shown, shows it with the cost from the new level. A
+            // click after both ran out only restarts it, so two quick taps are needed.
+            if (cdTimeClick > 0 || UI_Btn_10.activeSelf)
                 InActiveBtn10();
             else
                 cdTimeClick = 1;

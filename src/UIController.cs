@@ -382,15 +382,15 @@ public class UIController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Ticks every 0.1 s; each tick shifts the clip by 1/300, so the bar moves a full width over 30
-	/// s.
+	/// Ticks every 0.1 s; each tick shifts the clip by 0.1 s of the timer's full length, so the bar
+	/// moves a full width over the whole timer.
 	/// </summary>
 	public void CoolDownBossTime()
 	{
 		if (TimeBoss > 0) {
 			TimeBoss -= 0.1f;
 			UI_Progress_Time.transform.GetComponentInChildren<TMPro.TextMeshPro> ().text = Math.Round(TimeBoss, 1).ToString();
-			float progressX = UI_Progress_Time.GetComponent<tk2dClippedSprite> ().ClipRect.x - 0.0033333334f;
+			float progressX = UI_Progress_Time.GetComponent<tk2dClippedSprite> ().ClipRect.x - 0.1f / (30 * (1 + GameStatic.Artifacts [22].z));
 			UI_Progress_Time.GetComponent<tk2dClippedSprite> ().ClipRect = new Rect (progressX, 0, 1, 1);
 			Invoke ("CoolDownBossTime", 0.1f);	
 		} else {
@@ -440,7 +440,7 @@ public class UIController : MonoBehaviour {
 			break;
 		case 8:
 			StartCoroutine (scrNobita.Skin6Action (15));
-			ActiveTextBonus ("Get " + (5 * GameStatic.PlayerSkinProperty [5].y + 15) + "% monster gold per tap " , 10);
+			ActiveTextBonus ("Get " + (5 * GameStatic.PlayerSkinProperty [5].y + 15) + "% monster gold per tap " , 15);
 			break;
 		case 9:
 			GameStatic.Dorayaki += 5;

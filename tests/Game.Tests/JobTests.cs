@@ -194,9 +194,12 @@ public class JobTests : GameTest
 		Assert.Equal(13, GameStatic.PlayerLevel);
 		Assert.Equal(gold - cost10, GameStatic.Gold);
 		Assert.Equal("LV.13", Text("Txt_LevelPlayer"));
+		Host.Wait(1.1f);
+		Click("Btn_UpgradeNobita");
+		Assert.Equal(Utility.FormatNumber(Enumerable.Range(14, 10).Sum(l => Formulas.Instance.GetCostPlayerByLevel(l))), Text("Txt_Cost10Player"));
 		Host.Wait(2.1f);
 		Assert.False(Find("Btn_Upgrade10").activeSelf);
-		Assert.Equal("Tap DMG: 24", Text("Txt_Main_Dmg"));
+		Assert.Equal("Tap DMG: 27", Text("Txt_Main_Dmg"));
 		Assert.False(Find("TabGrid_2").activeSelf);
 		Click("TabGrid_1");
 		Assert.True(Find("Page_1").activeSelf);
@@ -413,7 +416,7 @@ public class JobTests : GameTest
 		target.AddComponent<tk2dSprite>().scale = new Vector3(2, 1, 1);
 		Vector3[] expected = {
 			new Vector3(-90, 70, 0), new Vector3(10, 70, 0), new Vector3(110, 70, 0),
-			new Vector3(-100, 0, 0), new Vector3(0, 0, 0), new Vector3(100, 0, 0),
+			new Vector3(-90, 20, 0), new Vector3(10, 20, 0), new Vector3(110, 20, 0),
 			new Vector3(-90, -30, 0), new Vector3(10, -30, 0), new Vector3(110, -30, 0)
 		};
 		DoreamonAnchor[] anchors = Enumerable.Range(0, 9).Select(i => new GameObject("Anchor" + i).AddComponent<DoreamonAnchor>()).ToArray();

@@ -7,11 +7,12 @@ public class tk2dSprite : MonoBehaviour
 	public string spriteName;
 	public Vector3 scale = Vector3.one;
 	public Color color = Color.white;
+	public Vector3 boundsCenter;
 
 	public void SetSprite(string name) { spriteName = name; }
 
-	/// <summary>The blank placeholder is 100 by 100, centred on the sprite.</summary>
-	public Bounds GetUntrimmedBounds() { return new Bounds(Vector3.zero, new Vector3(100 * scale.x, 100 * scale.y, 0)); }
+	/// <summary>The blank placeholder is 100 by 100, centred on boundsCenter, which is zero unless the sprite's anchor is off centre.</summary>
+	public Bounds GetUntrimmedBounds() { return new Bounds(boundsCenter, new Vector3(100 * scale.x, 100 * scale.y, 0)); }
 }
 
 public class tk2dClippedSprite : MonoBehaviour

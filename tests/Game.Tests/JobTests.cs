@@ -413,11 +413,13 @@ public class JobTests : GameTest
 	{
 		GameObject target = new GameObject("Target");
 		target.transform.position = new Vector3(10, 20, 0);
-		target.AddComponent<tk2dSprite>().scale = new Vector3(2, 1, 1);
+		tk2dSprite sprite = target.AddComponent<tk2dSprite>();
+		sprite.scale = new Vector3(2, 1, 1);
+		sprite.boundsCenter = new Vector3(100, 50, 0);
 		Vector3[] expected = {
-			new Vector3(-90, 70, 0), new Vector3(10, 70, 0), new Vector3(110, 70, 0),
-			new Vector3(-90, 20, 0), new Vector3(10, 20, 0), new Vector3(110, 20, 0),
-			new Vector3(-90, -30, 0), new Vector3(10, -30, 0), new Vector3(110, -30, 0)
+			new Vector3(10, 120, 0), new Vector3(110, 120, 0), new Vector3(210, 120, 0),
+			new Vector3(10, 70, 0), new Vector3(110, 70, 0), new Vector3(210, 70, 0),
+			new Vector3(10, 20, 0), new Vector3(110, 20, 0), new Vector3(210, 20, 0)
 		};
 		DoreamonAnchor[] anchors = Enumerable.Range(0, 9).Select(i => new GameObject("Anchor" + i).AddComponent<DoreamonAnchor>()).ToArray();
 		for (int i = 0; i < 9; i++)

@@ -80,7 +80,7 @@ public class Heroes : MonoBehaviour
     {
         if (Bullet != null)
         {
-			GameObject Bullet_Clone = Instantiate(Bullet,transform.position, Quaternion.identity) as GameObject;
+			GameObject Bullet_Clone = Instantiate(Bullet,transform.position, Quaternion.identity);
 			// Bullet animation names run play01..play07, picked by the highest unlocked slot
 			// (index 0..6 plus one).
 			Bullet_Clone.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play0"+(GetIndexUnlockHero()+1) , false);

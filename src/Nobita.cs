@@ -260,7 +260,7 @@ public class Nobita : MonoBehaviour
 		switch (state.ToString())
 		{
 		    case "attack4":
-		    	GameObject effect = Instantiate(isCrit?Effect_Sword_Crit:Effect_Sword) as GameObject;
+		    	GameObject effect = Instantiate(isCrit?Effect_Sword_Crit:Effect_Sword);
 				effect.transform.parent = this.gameObject.transform;
 				effect.transform.localPosition = Vector3.zero;
 				effect.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play04",false);
@@ -276,19 +276,19 @@ public class Nobita : MonoBehaviour
 			switch (state.ToString())
 			{
 			    case "attack1":
-			    	GameObject effect = Instantiate(isCrit?Effect_Sword_Crit:Effect_Sword) as GameObject;
+			    	GameObject effect = Instantiate(isCrit?Effect_Sword_Crit:Effect_Sword);
 					effect.transform.parent = this.gameObject.transform;
 					effect.transform.localPosition = Vector3.zero;
 					effect.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play01",false);
 			        break;
 			     case "attack2":
-			        effect = Instantiate(isCrit?Effect_Sword_Crit:Effect_Sword) as GameObject;
+			        effect = Instantiate(isCrit?Effect_Sword_Crit:Effect_Sword);
 					effect.transform.parent = this.gameObject.transform;
 					effect.transform.localPosition = Vector3.zero;
 					effect.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play02",false);
 			        break;
 			     case "attack3":
-			        effect = Instantiate(isCrit?Effect_Sword_Crit:Effect_Sword) as GameObject;
+			        effect = Instantiate(isCrit?Effect_Sword_Crit:Effect_Sword);
 					effect.transform.parent = this.gameObject.transform;
 					effect.transform.localPosition = Vector3.zero;
 					effect.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play03",false);
@@ -321,7 +321,7 @@ public class Nobita : MonoBehaviour
 	public void Evolution()
 	{
 		skeletonAnimation.state.SetAnimation(0,"reborn",false);
-		GameObject effect = Instantiate(Effect_Evolution) as GameObject;
+		GameObject effect = Instantiate(Effect_Evolution);
 		effect.transform.parent = this.gameObject.transform;
 		effect.transform.localPosition = Vector3.zero;
 		effect.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play01",false);
@@ -332,14 +332,14 @@ public class Nobita : MonoBehaviour
 
 	void MagicEvolution()
 	{
-		GameObject effect = Instantiate(MagicPrestige) as GameObject;
+		GameObject effect = Instantiate(MagicPrestige);
 		effect.GetComponent<Transition>().Init("Evolution","GamePlay");
 	}
 
 	public void LevelUp()
 	{
 		SoundManager.Instance.PlayAudio(SoundManager.Instance.Au_1011) ;
-		GameObject effect = Instantiate(Effect_LevelUp) as GameObject;
+		GameObject effect = Instantiate(Effect_LevelUp);
 		effect.transform.parent = this.gameObject.transform;
 		effect.transform.localPosition = Vector3.zero;
 		effect.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play01",false);
@@ -348,7 +348,7 @@ public class Nobita : MonoBehaviour
 	public void SkinDoom()
 	{
 		skeletonAnimation.state.SetAnimation(0,"skill2",false);
-		GameObject effect = Instantiate(Effect_Doom) as GameObject;
+		GameObject effect = Instantiate(Effect_Doom);
 		effect.transform.parent = this.gameObject.transform;
 		effect.transform.localPosition = Vector3.zero;
 		effect.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play02",false);

@@ -33,7 +33,7 @@ public class NobitaClone : MonoBehaviour {
 			break;
 			case "play02":
 			skeletonAnimation.state.SetAnimation(0,"play01",true);
-			GameObject objEffect = Instantiate(Effect_Sword) as GameObject;
+			GameObject objEffect = Instantiate(Effect_Sword);
 			objEffect.transform.parent = this.gameObject.transform;
 			objEffect.transform.localPosition = new Vector3(0,60,0);
 			// Started by name, so the coroutine name must stay "CloneAttack".

@@ -53,14 +53,14 @@ public class OfflineGold : MonoBehaviour {
 		{
 			double value = Formulas.Instance.OfflineGold((int)difference.TotalMinutes);
 			value = value*GameStatic.VipProperty[0];
-			GameObject objEffect = Instantiate(Effect_Offline_Gold) as GameObject;
+			GameObject objEffect = Instantiate(Effect_Offline_Gold);
 			objEffect.transform.position = uiitem.gameObject.transform.position;
 			objEffect.GetComponent<SkeletonAnimation>().state.SetAnimation(0,"play01",false);
 			objEffect.GetComponent<SkeletonAnimation>().state.Complete += delegate (Spine.AnimationState state, int trackIndex, int count) {
 				// Gold is credited only when the effect animation completes, not at the click.
 				GameStatic.Gold += value;
 			};
-			GameObject TxtGold_Clone = Instantiate(TextGold) as GameObject;
+			GameObject TxtGold_Clone = Instantiate(TextGold);
 			TxtGold_Clone.transform.position =  new Vector3(transform.position.x+50,transform.position.y, 0);
 			TxtGold_Clone.GetComponent<tk2dTextMesh>().text = "+"+Utility.FormatNumber(value);
 			TxtGold_Clone.transform.DOMoveY(TxtGold_Clone.transform.position.y+100,1.0f).SetEase(Ease.Linear).OnComplete(()=>{

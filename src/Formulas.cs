@@ -251,9 +251,7 @@ public class Formulas
         }
         // Damage is tied to the current upgrade cost, so any change to the cost curve also changes
         // DPS.
-        double damage = hero_init * hero_scale * GetUpgradeCostByLevel(heroID, heroLevel) / 0.75;
-        double DPS = damage;
-        return DPS;
+        return hero_init * hero_scale * GetUpgradeCostByLevel(heroID, heroLevel) / 0.75;
     }
 
     public double GetDPS(int heroID)
@@ -346,8 +344,7 @@ public class Formulas
     {
         // Priced for the next level, x + 1.
         double cost = artifact.CostCoEff * Math.Pow(GameStatic.Artifacts[artifact.Id].x + 1, artifact.CostExpo);
-        double newCost = Math.Round(cost);
-        return newCost;
+        return Math.Round(cost);
     }
 
     public double GetEffectArtifactBonus(ArtifactInfo artifact)

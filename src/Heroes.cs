@@ -153,7 +153,7 @@ public class Heroes : MonoBehaviour
         if (scrNobita.isSkillActive[3])
         {
 			float skill    = (GameStatic.PlayerSkinProperty[3].z + (GameStatic.PlayerSkinProperty[3].y * 50))/100f;
-            skeletonAnimation.timeScale = 1 * skill;
+            skeletonAnimation.timeScale = skill;
 			tmpTime /= skill;
         }
         else

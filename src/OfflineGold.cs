@@ -29,8 +29,7 @@ public class OfflineGold : MonoBehaviour {
 		{
 			// The stored value is a DateTime binary as a decimal string; a non-numeric string
 			// throws here.
-			long temp = Convert.ToInt64(PlayerPrefsX.GetString("OfflineGold"));
-			oldDate = DateTime.FromBinary(temp);
+			oldDate = DateTime.FromBinary(Convert.ToInt64(PlayerPrefsX.GetString("OfflineGold")));
 			difference = currentDate.Subtract(oldDate);
 		}
 		// Without a stored key the difference stays zero, so the panel stays hidden; minutes are

@@ -271,12 +271,12 @@ public class Formulas
         }
 
         // Negative bonuses count as zero.
-        float nanodrones = GameStatic.BonusThisHeroDamage > 0 ? GameStatic.BonusThisHeroDamage : 0;
-        float artifacts = GameStatic.BonusAllDamage > 0 ? GameStatic.BonusAllDamage : 0;        
+        float bonusThisHero = GameStatic.BonusThisHeroDamage > 0 ? GameStatic.BonusThisHeroDamage : 0;
+        float bonusAll = GameStatic.BonusAllDamage > 0 ? GameStatic.BonusAllDamage : 0;        
         // The boss bonus applies only when MiniLevel is 10.
-        float bossDamage = GameStatic.MiniLevel==10 && GameStatic.BonusAllBossDamage > 0 ? GameStatic.BonusAllBossDamage : 0;
+        float bonusAllBoss = GameStatic.MiniLevel==10 && GameStatic.BonusAllBossDamage > 0 ? GameStatic.BonusAllBossDamage : 0;
 
-        double allDPS = (myDamage + allMyDamage) * (1 + nanodrones) * (1 + artifacts) * (1 + bossDamage) * (1 + GameStatic.Artifacts[3].z);
+        double allDPS = (myDamage + allMyDamage) * (1 + bonusThisHero) * (1 + bonusAll) * (1 + bonusAllBoss) * (1 + GameStatic.Artifacts[3].z);
         return allDPS;
     }
 
@@ -402,10 +402,10 @@ public class Formulas
         double artifactBestGold = BaseGold * (1f + GameStatic.Artifacts[0].x);
         // The divisor is the time to kill one base enemy plus 0.5. With no hero DPS it falls back
         // to 0.5, which avoids dividing by zero.
-        double artifactOfflineDPS = GetTotalHeroDPS() == 0 ? 0.5 : (BaseHP / GetTotalHeroDPS()) + 0.5;
+        double secondsPerKill = GetTotalHeroDPS() == 0 ? 0.5 : (BaseHP / GetTotalHeroDPS()) + 0.5;
 
         // Elapsed time is capped at 4320.
-        fReturn = artifactBestGold * Math.Min(time, 4320) * (1 + GameStatic.Artifacts[12].x) / artifactOfflineDPS;
+        fReturn = artifactBestGold * Math.Min(time, 4320) * (1 + GameStatic.Artifacts[12].x) / secondsPerKill;
 
         return fReturn;
     }

@@ -210,7 +210,7 @@ public class GameController : MonoBehaviour
         }
     }
 
-    public void BoosNotifi(int type)
+    public void BossNotify(int type)
     {
         if (type == 0)
             Instantiate(MiniBoss);

@@ -114,10 +114,10 @@ public class Heroes : MonoBehaviour
 		// Boss bonus only counts on mini level 10.
 		float _bonusAllBoss      = GameStatic.MiniLevel == 10   && GameStatic.BonusAllBossDamage > 0  ? GameStatic.BonusAllBossDamage : 0;
 
-		double fBrightStar       = (myHero_DPS + friends_DPS) * (1 + _bonusThisHero) * (1 + _bonusAll) * (1 + _bonusAllBoss) * (1 + GameStatic.Artifacts[3].z);
+		double allDPS            = (myHero_DPS + friends_DPS) * (1 + _bonusThisHero) * (1 + _bonusAll) * (1 + _bonusAllBoss) * (1 + GameStatic.Artifacts[3].z);
 
 		// VipProperty[4] is a plain multiplier, so 0 makes all hero damage 0.
-		return      fBrightStar * GameStatic.VipProperty[4];
+		return      allDPS * GameStatic.VipProperty[4];
 	}
 
 	/// <summary>

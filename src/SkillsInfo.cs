@@ -7,14 +7,14 @@ public class SkillsInfo
 {
 	private string name;
 	private string bonusType;
-	private float manigtude;
+	private float magnitude;
 	private int reqLevel;
 
-	public SkillsInfo(string _name, string _bonusType, float _manigtude, int _reqLevel)
+	public SkillsInfo(string _name, string _bonusType, float _magnitude, int _reqLevel)
 	{
 		name=_name;
 		bonusType=_bonusType;
-		manigtude=_manigtude;
+		magnitude=_magnitude;
 		reqLevel=_reqLevel;
 	}
 
@@ -31,9 +31,9 @@ public class SkillsInfo
 	/// <summary>
 	/// Magnitude is a float with no range check here.
 	/// </summary>
-	public float Manigtude{
-		get{ return manigtude;}
-		set{ manigtude=value;}
+	public float Magnitude{
+		get{ return magnitude;}
+		set{ magnitude=value;}
 	}
 
 	public int ReqLevel{

@@ -46,7 +46,7 @@ public class SpawnController : MonoBehaviour
 	public void SpawnBoss()
 	{
 		Spawn(CSVReader.List_GameLevel[GameController.GetGameLevel()].bossID, Formulas.Instance.BossHP, true);
-		scrGameController.BoosNotifi(GameStatic.Level % 5 == 4 ? 1 : 0);
+		scrGameController.BossNotify(GameStatic.Level % 5 == 4 ? 1 : 0);
 		scrUIController.StartInvoke();
 	}
 

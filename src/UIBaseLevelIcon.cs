@@ -76,13 +76,13 @@ public class UIBaseLevelIcon : MonoBehaviour {
 	/// </summary>
 	private int GetLevelStart(int lv)
 	{
-		int levelCanculate = 0;
+		int gameLevel = 0;
 		if (lv < 50) {
-			levelCanculate = lv;
+			gameLevel = lv;
 		} else {
-			levelCanculate = lv % 50;
+			gameLevel = lv % 50;
 		}
-		return levelCanculate;
+		return gameLevel;
 	}
 
 	void OnEnable()

@@ -9,7 +9,7 @@ using Xunit;
 public class JobTests : GameTest
 {
 	[Fact]
-	public void J01_LoadingClimbsStopsOnQuitDialogThenLoadsGamePlay()
+	public void LoadingClimbsStopsOnQuitDialogThenLoadsGamePlay()
 	{
 		Host.LoadScene("Loading");
 		Host.Wait(2.5f);
@@ -28,7 +28,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J02_CsvDataFillsTheLists()
+	public void CsvDataFillsTheLists()
 	{
 		Host.LoadScene("Loading");
 		Assert.Equal(50, CSVReader.List_GameLevel.Count);
@@ -43,7 +43,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J03_SaveLoadAndReset()
+	public void SaveLoadAndReset()
 	{
 		StartGame();
 		Assert.Equal(1, PlayerPrefs.GetInt("FirstSave"));
@@ -68,7 +68,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J04_StageSetUpAndHud()
+	public void StageSetUpAndHud()
 	{
 		GameStatic.Level = 7;
 		GameStatic.Gold = 1234;
@@ -85,7 +85,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J05_TapAttacksTheEnemy()
+	public void TapAttacksTheEnemy()
 	{
 		StartGame();
 		GameStatic.PlayerCritChance = 0;
@@ -101,7 +101,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J06_KillGivesCoinsAndRaisesTheStage()
+	public void KillGivesCoinsAndRaisesTheStage()
 	{
 		GameStatic.PlayerLevel = 100;
 		GameStatic.MiniLevel = 9;
@@ -127,7 +127,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J07_BossModeAndTimer()
+	public void BossModeAndTimer()
 	{
 		GameStatic.MiniLevel = 10;
 		GameStatic.PlayerLevel = 100;
@@ -157,7 +157,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J08_HeroAttacksEveryCooldown()
+	public void HeroAttacksEveryCooldown()
 	{
 		GameStatic.HeroStatic[0] = new Vector3(1, 10, 0);
 		StartGame();
@@ -173,7 +173,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J09_PlayerUpgradeAndTenLevels()
+	public void PlayerUpgradeAndTenLevels()
 	{
 		GameStatic.Gold = 1000;
 		StartPlayed();
@@ -208,7 +208,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J10_ActiveSkillHitsHidesAndComesBack()
+	public void ActiveSkillHitsHidesAndComesBack()
 	{
 		GameStatic.PlayerSkinProperty[0] = new Vector4(1, 1, 140, 0);
 		StartPlayed();
@@ -225,7 +225,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J11_SkillUnlockLabelsAndInfo()
+	public void SkillUnlockLabelsAndInfo()
 	{
 		GameStatic.PlayerLevel = 10;
 		GameStatic.Gold = 3000;
@@ -250,7 +250,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J12_ToastsStackAndFade()
+	public void ToastsStackAndFade()
 	{
 		StartPlayed();
 		UI.MakeToast("first");
@@ -265,7 +265,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J13_BonusRewards()
+	public void BonusRewards()
 	{
 		StartPlayed();
 		Send("GameController", "ActiveSkillBonus", 1);
@@ -286,7 +286,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J14_OfflineGoldAfterTenMinutes()
+	public void OfflineGoldAfterTenMinutes()
 	{
 		PlayerPrefs.SetString("OfflineGold", DateTime.Now.AddMinutes(-15).ToBinary().ToString());
 		StartPlayed();
@@ -301,7 +301,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J15_RewardVideo()
+	public void RewardVideo()
 	{
 		StartPlayed();
 		RewardVideoGetway.RewardVideo_AdComplete();
@@ -312,7 +312,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J16_AdWarningCountsDownThenShowsAnAd()
+	public void AdWarningCountsDownThenShowsAnAd()
 	{
 		GameStatic.Level = 2;
 		StartPlayed();
@@ -330,7 +330,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J17_GiftTimerCountsDownAndIsSaved()
+	public void GiftTimerCountsDownAndIsSaved()
 	{
 		GameStatic.m_GiftTime = 3;
 		StartPlayed();
@@ -345,7 +345,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J18_AchievementNotice()
+	public void AchievementNotice()
 	{
 		StartPlayed();
 		GameStatic.SetAchievmentProcess(7, 999);
@@ -355,7 +355,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J19_TabsDialogsAndQuit()
+	public void TabsDialogsAndQuit()
 	{
 		GameStatic.HeroStatic[0] = new Vector3(1, 1, 0);
 		StartPlayed();
@@ -386,7 +386,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J20_PauseSchedulesTheComebackMessage()
+	public void PauseSchedulesTheComebackMessage()
 	{
 		StartPlayed();
 		Host.Pause(true);
@@ -397,7 +397,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J21_MarketBridgeRaisesMarketOpened()
+	public void MarketBridgeRaisesMarketOpened()
 	{
 		MicrosoftBridge.OpenMarket();
 		int raised = 0;
@@ -409,7 +409,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J22_AnchorMovesToTheChosenPointOfTheSprite()
+	public void AnchorMovesToTheChosenPointOfTheSprite()
 	{
 		GameObject target = new GameObject("Target");
 		target.transform.position = new Vector3(10, 20, 0);
@@ -432,7 +432,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J23_Formulas()
+	public void FormulasForTheFirstLevels()
 	{
 		Formulas f = Formulas.Instance;
 		f.SetNewBaseHP(0);
@@ -457,7 +457,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J24_GameStateIsStoredBeforeListenersHear()
+	public void GameStateIsStoredBeforeListenersHear()
 	{
 		GameState heard = (GameState)(-1);
 		GameManager.Instance.OnStateChange += () => heard = GameManager.Instance.gameState;
@@ -466,7 +466,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J25_SignedOutReportsLetTheGameGoOn()
+	public void SignedOutReportsLetTheGameGoOn()
 	{
 		GameStatic.Gold = 1e6;
 		GameStatic.PlayerLevel = 100;
@@ -480,7 +480,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J26_TutorialSteps()
+	public void TutorialSteps()
 	{
 		GameStatic.Gold = 100;
 		StartGame();
@@ -502,7 +502,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J27_EvolutionReloadsGamePlay()
+	public void EvolutionReloadsGamePlay()
 	{
 		StartPlayed();
 		GameObject before = Find("GameController");
